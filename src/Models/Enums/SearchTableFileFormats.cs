@@ -1,0 +1,8 @@
+namespace Dial.PlugIns.Models.Enums
+{
+    public enum SearchTableFileFormats
+    {
+        ZIP,
+        CSV
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dial.PlugIns.Models.Enums
+{
+    public enum SortOrder
+    {
+        Ascending,
+        Descending
+    }
+}

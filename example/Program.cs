@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using Dial.PlugIns.Backend.ArticleDetails;
+using Dial.PlugIns.Backend.ResultList;
+using Dial.PlugIns.Models.Enums;
+using Dial.PlugInComponents.Model;
+
+namespace Dial.PlugIns.Backend.Example
+{
+    /// <summary>
+    /// Does the host's part: builds a few articles and calls each job of the back end.
+    /// Usage: [data root path [LCID]]
+    /// </summary>
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            var articles = new List<Article>()
+            {
+                CreateArticle("Downlight", "DL-100", 12, 1000, "3000", "Recessed", "Round", "GU10", "EU"),
+                CreateArticle("Panel", "PN-600", 30, 3600, "4000", "Surface", "Square", "LED", "EU"),
+                CreateArticle("Spot", "SP-20", 7.5, 450, "2700", "Track", "Round", "GU10", "US")
+            };
+
+            Console.WriteLine("Sort choices:");
+            var sortOrder = new ArticleSortOrder().SortOrder;
+            sortOrder.ForEach(s => Console.WriteLine("  " + s.DisplayText));
+
+            var sortDefinition = sortOrder.Find(s => s.SortValue == SortValue.Power && s.Order == SortOrder.Descending);
+            Console.WriteLine("Rows sorted by " + sortDefinition.DisplayText + ":");
+            var converter = new ArticleToResultListArticleConverter();
+            foreach (var article in new ArticleSorter().SortArticles(articles, sortDefinition))
+            {
+                var row = converter.ConvertArticle(article);
+                Console.WriteLine($"  {row.ArticleName} | {row.ArticleNumber} | {row.Power} | {row.Flux} | {row.Cct} | {row.Efficacy} | {row.Dimensions}");
+            }
+
+            Console.WriteLine("Details of " + articles[0].Name + ":");
+            foreach (var detail in new ArticleDetailsGenerator().GetArticleDetails(articles[0], "Family", "Application"))
+            {
+                Console.WriteLine($"  {detail.Key}: {detail.Value}");
+            }
+        }
+
+        private static Article CreateArticle(string name, string number, double power, double flux, string cct, string mountingType, string shape, string socket, string region)
+        {
+            var lamp = new Lamp() { ColorIndex = 80, DCLampType = "LED", Socket = socket, ColorTemperature = cct };
+            var article = new Article()
+            {
+                Name = name,
+                Number = number,
+                Power = power,
+                Flux = flux,
+                TotalFlux = flux,
+                Height = 0.1,
+                Length = 0.6,
+                Width = 0.3,
+                Weight = 1.5,
+                NominalVoltage = "230V",
+                MountingTypes = new List<MountingTypeInfo>() { new MountingTypeInfo() { MountingType = mountingType } },
+                DCShape = new List<DescriptiveValue>() { new DescriptiveValue() { Value = shape } },
+                DCProtection = new List<DescriptiveValue>() { new DescriptiveValue() { Value = "IP44" } },
+                Lamps = new List<Lamp>() { lamp },
+                Equipments = new List<Equipment>() { new Equipment() { Lamps = new List<Lamp>() { lamp } } },
+                Leos = new List<Leo>() { new Leo() { IsEmergency = false } },
+                LumDistType = new List<string>() { "Direct" },
+                ProductTypeName = new List<string>() { "Luminaire" },
+                Regions = new List<Region>() { new Region() { Name = region } }
+            };
+            article.Groups.Add("Group1", new ArticleGroup());
+            article.Groups.Add("Group2", new ArticleGroup());
+            article.Groups["Group1"].Elements.Add("1", new GroupElement() { Name = name + " family" });
+            return article;
+        }
+    }
+}

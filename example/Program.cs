@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dial.PlugIns.Backend.ArticleDetails;
+using Dial.PlugIns.Backend.PathFinding;
 using Dial.PlugIns.Backend.ResultList;
 using Dial.PlugIns.Models.Enums;
 using Dial.PlugInComponents.Model;
@@ -40,6 +41,30 @@ namespace Dial.PlugIns.Backend.Example
             {
                 Console.WriteLine($"  {detail.Key}: {detail.Value}");
             }
+
+            if (args.Length > 0)
+            {
+                PrintSearchTables(args[0], args.Length > 1 ? int.Parse(args[1]) : 2057);
+            }
+        }
+
+        private static void PrintSearchTables(string rootPath, int lcid)
+        {
+            var locator = new SearchTableLocator();
+            try
+            {
+                Console.WriteLine($"Search tables in {rootPath} for LCID {lcid}:");
+                foreach (var path in locator.GetSearchTablePaths(rootPath, lcid, SearchTableFileFormats.ZIP))
+                {
+                    Console.WriteLine($"  '{path.Key}': {path.Value}");
+                }
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("  Error: " + exception.Message);
+            }
+
+            Console.WriteLine("Data version: " + locator.GetDataVersionFromFile(rootPath));
         }
 
         private static Article CreateArticle(string name, string number, double power, double flux, string cct, string mountingType, string shape, string socket, string region)

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Dial.PlugIns.Backend.ArticleDetails;
+using Dial.PlugIns.Backend.ArticleSearch;
+using Dial.PlugIns.Backend.ArticleSearch.Queries;
 using Dial.PlugIns.Backend.PathFinding;
 using Dial.PlugIns.Backend.ResultList;
 using Dial.PlugIns.Models.Enums;
+using Dial.PlugIns.Models.Filter;
 using Dial.PlugInComponents.Model;
 
 namespace Dial.PlugIns.Backend.Example
@@ -41,6 +44,26 @@ namespace Dial.PlugIns.Backend.Example
             {
                 Console.WriteLine($"  {detail.Key}: {detail.Value}");
             }
+
+            var possibilities = new ProductInformationProvider().GetProductInformation(articles);
+            Console.WriteLine("Search possibilities:");
+            Console.WriteLine("  Regions: " + string.Join(", ", possibilities.Regions));
+            Console.WriteLine("  Product types: " + string.Join(", ", possibilities.ProductTypes));
+            Console.WriteLine("  Mounting types: " + string.Join(", ", possibilities.MountingTypes));
+            Console.WriteLine("  Light distribution types: " + string.Join(", ", possibilities.LumDistTypes));
+            Console.WriteLine("  Shapes: " + string.Join(", ", possibilities.Shapes));
+            Console.WriteLine("  Sockets: " + string.Join(", ", possibilities.Sockets));
+            Console.WriteLine($"  Total flux: {possibilities.TotalFlux.Min} - {possibilities.TotalFlux.Max}");
+            Console.WriteLine($"  Total power: {possibilities.TotalPower.Min} - {possibilities.TotalPower.Max}");
+
+            var selection = new SearchSelection()
+            {
+                Region = "EU",
+                Shapes = new List<string>() { "Round" },
+                TotalPower = new Range<double>() { Min = 10 }
+            };
+            Console.WriteLine("Search for region EU, round shape and at least 10 W:");
+            new ArticleSearcher().Search(articles, selection).ForEach(a => Console.WriteLine("  " + a.Name));
 
             if (args.Length > 0)
             {

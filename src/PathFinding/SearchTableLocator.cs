@@ -188,7 +188,7 @@ namespace Dial.PlugIns.Backend.PathFinding
                     extension = ".zip";
                     break;
                 case SearchTableFileFormats.CSV:
-                    extension = ".xml";
+                    extension = ".csv";
                     break;
                 // Any other format leaves the file name without an extension.
                 default:

@@ -23,10 +23,10 @@ namespace Dial.PlugIns.Backend.Tests
         public void GetSearchTablePaths_FindsTheTableOfEachCatalogueUnderItsLabel()
         {
             WriteOfflineCatalogue("indoor", "CAT_A", "<DatabaseLabel Lcid=\"0\">Indoor</DatabaseLabel><DatabaseLabel Lcid=\"1031\">Innen</DatabaseLabel>");
-            var tableA = WriteFile("CAT_A/SearchTable(1031).xml");
+            var tableA = WriteFile("CAT_A/SearchTable(1031).csv");
             WriteFile("online/DataVersion", "7\n");
             WriteDatabaseInfo("online/7", "CAT_B", "<DatabaseLabel Lcid=\"0\">Outdoor</DatabaseLabel>");
-            var tableB = WriteFile("CAT_B/7/SearchTable(1031).xml");
+            var tableB = WriteFile("CAT_B/7/SearchTable(1031).csv");
             WriteFile("CAT_B/7/SearchTable(1031).zip");
             WriteFile("other/readme.txt");
             WriteDatabaseInfo("incomplete", "CAT_C", "<DatabaseLabel Lcid=\"0\">Incomplete</DatabaseLabel>");

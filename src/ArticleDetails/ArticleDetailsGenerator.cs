@@ -193,9 +193,7 @@ namespace Dial.PlugIns.Backend.ArticleDetails
 
         private void LoadEmergencyInfo(Dictionary<string, string> details, Article article)
         {
-            // All is true for an empty Leos sequence, so an article without any counts as
-            // emergency-only.
-            if(article.Leos.All(l => l.IsEmergency))
+            if(article.Leos.Any() && article.Leos.All(l => l.IsEmergency))
             {
                 details.Add(Translations.EmergencyLighting, Translations.EmergencyLightingOnly);
             }

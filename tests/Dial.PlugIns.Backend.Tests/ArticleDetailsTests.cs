@@ -54,11 +54,12 @@ namespace Dial.PlugIns.Backend.Tests
         }
 
         [Theory]
-        [InlineData(true, true, "Emergency lighting only")]
-        [InlineData(false, false, "No emergency lighting")]
-        public void GetArticleDetails_TellsEmergencyLightingFromTheLeos(bool firstLeoIsEmergency, bool secondLeoIsEmergency, string expected)
+        [InlineData("Emergency lighting only", true, true)]
+        [InlineData("No emergency lighting", false, false)]
+        [InlineData("No emergency lighting")]
+        public void GetArticleDetails_TellsEmergencyLightingFromTheLeos(string expected, params bool[] leosAreEmergency)
         {
-            var article = CreateArticle(firstLeoIsEmergency, secondLeoIsEmergency);
+            var article = CreateArticle(leosAreEmergency);
             article.NominalVoltage = "0 V";
 
             var details = new ArticleDetailsGenerator().GetArticleDetails(article, "Family", "Application");
@@ -66,12 +67,12 @@ namespace Dial.PlugIns.Backend.Tests
             Assert.Equal(new[] { "Mounting type: Recessed", "Emergency lighting: " + expected }, details.Select(d => d.Key + ": " + d.Value));
         }
 
-        private static Article CreateArticle(bool firstLeoIsEmergency, bool secondLeoIsEmergency)
+        private static Article CreateArticle(params bool[] leosAreEmergency)
         {
             var article = new Article()
             {
                 MountingTypes = { new MountingTypeInfo() { MountingType = "Recessed" } },
-                Leos = { new Leo() { IsEmergency = firstLeoIsEmergency }, new Leo() { IsEmergency = secondLeoIsEmergency } }
+                Leos = leosAreEmergency.Select(e => new Leo() { IsEmergency = e }).ToList()
             };
             article.Groups.Add("Group1", new ArticleGroup());
             article.Groups.Add("Group2", new ArticleGroup());

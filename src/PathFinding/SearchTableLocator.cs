@@ -53,7 +53,7 @@ namespace Dial.PlugIns.Backend.PathFinding
         public Dictionary<string, string> GetSearchTablePaths(string rootPath, int lcid, SearchTableFileFormats fileFormat)
         {
             Dictionary<string, string> pathsPerDatabase;
-            bool allSearchTablesFound = this.TryGetSearchTablePaths(rootPath, lcid, out pathsPerDatabase, fileFormat);
+            bool allSearchTablesFound = TryGetSearchTablePaths(rootPath, lcid, out pathsPerDatabase, fileFormat);
 
             if (!allSearchTablesFound)
             {
@@ -101,16 +101,16 @@ namespace Dial.PlugIns.Backend.PathFinding
 
                     // Falls back to the label with key 0. DatabaseLabel has to contain that key
                     // when the requested lcid is missing.
-                    string csvFileName = info.DatabaseLabel.ContainsKey(lcid) ? info.DatabaseLabel[lcid] : info.DatabaseLabel[DefaultLanguageIndex];
-                    if (!pathsPerDatabase.ContainsKey(csvFileName))
+                    string databaseLabel = info.DatabaseLabel.ContainsKey(lcid) ? info.DatabaseLabel[lcid] : info.DatabaseLabel[DefaultLanguageIndex];
+                    if (!pathsPerDatabase.ContainsKey(databaseLabel))
                     {
-                        pathsPerDatabase.Add(csvFileName, path);
+                        pathsPerDatabase.Add(databaseLabel, path);
                     }
                     else //non-unique database labels are acceptable but hard to select by user => add internal name for guidance
                     {
                         // E.g. a second "Indoor" becomes "Indoor [CAT_B]". If that combined key
                         // already exists, Dictionary.Add throws.
-                        pathsPerDatabase.Add(csvFileName + " [" + info.InternalName + "]", path);
+                        pathsPerDatabase.Add(databaseLabel + " [" + info.InternalName + "]", path);
                     }
                 }
             }

@@ -14,19 +14,16 @@ namespace Dial.PlugIns.Backend.ResultList
     {
         public List<Article> SortArticles(List<Article> articles, SortDefinition sortDefinition)
         {
-            SortValue internalSortValue = sortDefinition.SortValue;
-            SortOrder internalSortOrder = sortDefinition.Order;
-
             // The standard ordering runs first. LINQ OrderBy is stable, so articles that tie on
             // the chosen key keep this order.
             articles = PerformStandardSorting(articles);
 
-            if (internalSortOrder == SortOrder.Ascending)
+            if (sortDefinition.Order == SortOrder.Ascending)
             {
-                return SortAscending(articles, internalSortValue);
+                return SortAscending(articles, sortDefinition.SortValue);
             }
 
-            return SortDescending(articles, internalSortValue);
+            return SortDescending(articles, sortDefinition.SortValue);
         }
 
         private List<Article> SortAscending(List<Article> articles, SortValue sortValue)
